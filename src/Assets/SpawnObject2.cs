@@ -11,9 +11,9 @@ public class SpawnObject2 : MonoBehaviour {
 	public Vector3 spawnValue;
 	private GameController gameController;
 	int index;
-	int temp;
-	int temp2;
-	int temp3;
+	int previous;
+	int previous2;
+	int previous3;
 
 	void Start()
 	{
@@ -57,56 +57,56 @@ public class SpawnObject2 : MonoBehaviour {
 
 	void SpawnAstroid ()
 	{
-		int temp1 = Random.Range (-6, 6);
-		while (temp1 == temp)
+		int range1 = Random.Range (-6, 6);
+		while (range1 == previous)
 		{
-			temp1 = temp + 1;
+			range1 = previous + 1;
 		}
-		Vector3 spawnPosition = new Vector3 (spawnValue.x, (float) Random.Range (-temp1, temp1), spawnValue.z);
+		Vector3 spawnPosition = new Vector3 (spawnValue.x, Random.Range (-range1, range1), spawnValue.z);
 		Instantiate (obj[index], spawnPosition, Quaternion.identity);
 
-		int temp11 = Random.Range (-6, 6);
-		while (temp1 == temp2)
+		int range2 = Random.Range (-6, 6);
+		while (range1 == previous2)
 		{
-			temp1 = temp2 + 1;
+			range1 = previous2 + 1;
 		}
 		
 		if ((Time.timeSinceLevelLoad > 45) && (gameController._speed < 12))
 		{
-			Vector3 spawnPosition11 = new Vector3 (spawnValue.x, (float) Random.Range (-temp11, temp11), spawnValue.z);
-			Instantiate (obj[index], spawnPosition11, Quaternion.identity);	
+			Vector3 spawnPosition2 = new Vector3 (spawnValue.x, Random.Range (-range2, range2), spawnValue.z);
+			Instantiate (obj[index], spawnPosition2, Quaternion.identity);	
 		}
 
-		int temp12 = Random.Range (-6, 6);
-		while (temp1 == temp3)
+		int range3 = Random.Range (-6, 6);
+		while (range1 == previous3)
 		{
-			temp1 = temp3 + 1;
+			range1 = previous3 + 1;
 		}
 		
 		if ((Time.timeSinceLevelLoad > 90) && (gameController._speed < 8))
 		{
-			Vector3 spawnPosition12 = new Vector3 (spawnValue.x, (float) Random.Range (-temp12, temp12), spawnValue.z);
-			Instantiate (obj[index], spawnPosition12, Quaternion.identity);
+			Vector3 spawnPosition3 = new Vector3 (spawnValue.x, Random.Range (-range3, range3), spawnValue.z);
+			Instantiate (obj[index], spawnPosition3, Quaternion.identity);
 		}
-		temp = temp1;
-		temp2 = temp11;
-		temp3 = temp12;
+		previous = range1;
+		previous2 = range2;
+		previous3 = range3;
 
 		Invoke ("Kaos", Random.Range (astroidMinSpawn, astroidMaxSpawn-5/gameController._speed));
 	}
 
 	void SpawnLine ()
 	{
-		int temp1 = Random.Range (-4, 4);
-		while (temp1 == temp)
+		int height = Random.Range (-4, 4);
+		while (height == previous)
 		{
-			temp1 = temp + 1;
+			height = previous + 1;
 		}
-		float distance = (float) 2 ;
+		float distance = 2;
 
-		Vector3 spawnPosition = new Vector3 (spawnValue.x, (float) temp1, spawnValue.z);
+		Vector3 spawnPosition = new Vector3 (spawnValue.x, height, spawnValue.z);
 		Instantiate (line[index], spawnPosition, Quaternion.identity);
-		temp = temp1;
+		previous = height;
 
 		Invoke ("Kaos", (distance*2)/gameController._speed);
 	}
