@@ -13,7 +13,7 @@ public class GameController : MonoBehaviour {
 	public int boundYmax;
 	public int startWait;
 	public int _speed = 8;
-	int temp;
+	int previousTheme;
 	int templife;
 	public float distanceTraveled;
 
@@ -51,9 +51,9 @@ public class GameController : MonoBehaviour {
 	
 	public void SetGameValues()
 	{
-		temp = _theme;
+		previousTheme = _theme;
 		_theme= Random.Range (0,3);
-		while (temp == _theme)
+		while (previousTheme == _theme)
 		{
 			_theme= Random.Range (0,3);
 		}
