@@ -21,14 +21,14 @@ public class Player2Controller : MonoBehaviour {
 	void Update ()
 	{		
 		bool spaceDown = Input.GetKeyDown("space");
-		bool keyDown = Input.GetKeyDown(KeyCode.UpArrow);
+		bool upKeyDown = Input.GetKeyDown(KeyCode.UpArrow);
 
 		GetComponentInChildren<TextMesh>().text = string.Empty+(3-dubbleJump);
 
 	if (dubbleJump < 3)
 	{
 	
-		if (keyDown || spaceDown) 	
+		if (upKeyDown || spaceDown) 	
 		{
 			dubbleJump = dubbleJump + 1;
 			Vector3 movement = new Vector3 (0,1,0);

@@ -19,9 +19,9 @@ public class Player3Controller : MonoBehaviour {
 	void Update ()
 	{		
 		bool spaceDown = Input.GetKeyDown("space");
-		bool keyDown1 = Input.GetKeyDown(KeyCode.UpArrow);
-		bool keyDown2 = Input.GetKeyDown(KeyCode.DownArrow);
-		if (keyDown1 || spaceDown) 	
+		bool upKeyDown = Input.GetKeyDown(KeyCode.UpArrow);
+		bool downKeyDown = Input.GetKeyDown(KeyCode.DownArrow);
+		if (upKeyDown || spaceDown) 	
 		{
 			if (jump)
 			{
@@ -31,7 +31,7 @@ public class Player3Controller : MonoBehaviour {
 			}
 		}
 		
-		if (keyDown2 && jump) 	
+		if (downKeyDown && jump) 	
 		{	
 			Vector3 movement = new Vector3 (0,1,0);
 			
