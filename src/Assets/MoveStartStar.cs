@@ -10,9 +10,7 @@ public class MoveStartStar : MonoBehaviour {
 	
 	void Update () {
 		
-		Vector3 temp = GetComponent<Rigidbody>().position;
-		
-		if (temp.x > 8)
+		if (GetComponent<Rigidbody>().position.x > 8)
 		{
 			GetComponent<Rigidbody>().velocity = GetComponent<Transform> ().TransformDirection (transform.right * (-3));
 		}

@@ -57,10 +57,7 @@ public class Player3Controller : MonoBehaviour {
 			GetComponent<Rigidbody>().velocity = movement;
 			if (GetComponent<Rigidbody>().position != other.GetComponent<Rigidbody>().position)
 			{
-				Vector3 temp;
-				temp = new Vector3(GetComponent<Rigidbody>().position.x, other.GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z);
-
-				GetComponent<Rigidbody>().position = temp;
+				GetComponent<Rigidbody>().position = new Vector3(GetComponent<Rigidbody>().position.x, other.GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z);
 			}
 		}
 	}
