@@ -5,7 +5,7 @@ public class ChangeThemeCollider : MonoBehaviour {
 	public GameObject[] player;
 	public int index;
 	public Vector3 spawnValue;
-	int t;
+	int speedRange;
 
 	private GameController gameController;
 	backgroundSwitch background;
@@ -41,13 +41,13 @@ public class ChangeThemeCollider : MonoBehaviour {
 
 			Instantiate (ps[index], other.gameObject.transform.position, ps[index].transform.rotation);
 			Instantiate (player [index], other.gameObject.transform.position, other.gameObject.transform.rotation);
-			t = 10;
+			speedRange = 10;
 			if (Time.timeSinceLevelLoad < 150)
 			{
-				t = (int) Time.timeSinceLevelLoad/15;
+				speedRange = (int) Time.timeSinceLevelLoad/15;
 			}
 			player [index].tag = "Player";
-			gameController._speed = Random.Range (6,6+t);
+			gameController._speed = Random.Range (6,6+speedRange);
 			Destroy (other.gameObject);
 			background.swap ();
 			Destroy (gameObject);
